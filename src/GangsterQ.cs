@@ -96,7 +96,7 @@ public class GangsterQ : RoleImp
 	/// </summary>
 	void LateUpdate () 
 	{
-		if (GameR.gameState == GameState.Play) 
+		if (GameR.gameState == GameState.GAMEPLAY) 
 		{
 			UpdateRole();
 			if(roleState != RoleState.Die)

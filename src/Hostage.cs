@@ -114,7 +114,7 @@ public class Hostage : MonoBehaviour {
 	/// Also runs after game over so rescued hostages keep following.
 	/// </summary>
 	void LateUpdate() {
-		if(GameR.gameState == GameState.GameIng){
+		if(GameR.gameState == GameState.GAMEPLAY){
 			UpdateRole();
 			UpdateAnim();
 		}

@@ -513,6 +513,11 @@ public class PlayUI : MonoBehaviour
 
 	public void ShowTjWeapon ()
 	{
+		curTjWeapon = WeaponRecommend.getRecommendWeaponIndex ();
+		tjWpSprite.gameObject.SetActive (curTjWeapon != -1);
+		if (curTjWeapon != -1) {
+			tjWpSprite.spriteName = GameR.weaponManager.GetWeapon (curTjWeapon).getSpriteName ();
+		}
 	}
 
 

@@ -54,6 +54,11 @@ public class UpgradeTjUI : MonoBehaviour {
 			PlayerRManager.player.setLevelUpgrade(defenseSlider.value);	
 			CloseUT();
 		}else if("Unlock".Equals(btnName)){
+			WeaponR curWp=GameR.weaponManager.GetWeapon(curTjWeapon);
+			if(Shop.Buy(1, curWp.price)>0){
+				curWp.setActive(true,false);
+				UnlockWeaponCallback();
+			}
 		}
 	}
 

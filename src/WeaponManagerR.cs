@@ -136,6 +136,12 @@ public class WeaponManagerR {
 			PlayerRManager.player.setCurSelectedGun(PlayerRManager.player.curSelectedMainGun);
 		}
 	}
+	public void SwitchWeapon(int index){
+		// PlayerWeapons counts from 1, so gun index goes in as index+1; index 8 is the grenade slot.
+		PlayerRManager.player.setCurSelectedGun(index);
+		PlayerWeapons playerWeapons = Camera.main.transform.GetComponent<CameraKick>().weaponObj.GetComponent<PlayerWeapons>();
+		playerWeapons.StartCoroutine(playerWeapons.SelectWeapon(index+1));
+	}
 	public bool isMainGunCurSelectGun(){
 		bool judgement = false;
 		foreach(int ii in mainGunIndex){

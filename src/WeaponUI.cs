@@ -82,6 +82,10 @@ public class WeaponUI : MonoBehaviour {
 			GameR.gameSoundRes.PlayEquip();
 		}else if(btnName.Equals("UnLockGold")){
 			WeaponR curWp=GameR.weaponManager.GetWeapon((int)wpArray[curSelectedGun]);
+			if(Shop.Buy(1, curWp.price)>0){
+				curWp.setActive(true,false);
+				UnlockWeaponSuccess();
+			}
 		}else if(btnName.Equals("Upgrade")){
 			WeaponR curWp=GameR.weaponManager.GetWeapon((int)wpArray[curSelectedGun]);
 			if(curWp.LV>=5){

@@ -1,0 +1,3 @@
+public enum GType {
+	GTAK47, GTM4
+}

@@ -1,0 +1,3 @@
+public enum GameMode {
+	CompetitiveMode, EliteMode, ZombieMode, KnifeMode, SniperMode, LevelMode, BreakBomb, HostageRescue
+}

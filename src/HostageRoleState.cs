@@ -1,0 +1,3 @@
+public enum HostageRoleState {
+	Down, Up, Stand, Walk
+}

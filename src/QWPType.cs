@@ -1,0 +1,3 @@
+public enum QWPType {
+	ALLWP, HeavyMachineGun, RIFLEWP, SHOTGUN, SNIPERWP, HANDGUN, MAINGUN, SUBGUN
+}

@@ -1,0 +1,3 @@
+public enum RoleAnim {
+	DieAnim, IdleAnim, RunAnim, WalkAnim, ReloadAnim, ShootAnim, HitedAnim
+}

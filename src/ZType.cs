@@ -1,0 +1,3 @@
+public enum ZType {
+	Zombie1, Zombie2, Boss
+}
