@@ -61,7 +61,7 @@ public static class MapRoles {
 	static GameObject Gangster<T>(string name) where T : GangsterQ {
 		GameObject g = EngineHost.Prefab(name);
 		T q = Role<T>(g, 100, 2, 1);
-		q.fireEffectParticleSystem = B.Add<ParticleSystem>("Fire", g);
+		q.fireEffectParticleSystem = B.Add<ParticleSystem>("MuzzleFlash", g);
 		Animation a = g.AddComponent<Animation>();
 		foreach (string d in new string[] { "death1", "death2", "death3", "death_crouch" }) Clip(a, d, 1);
 		foreach (string m in new string[] { "", "_m" }) {

@@ -8,7 +8,7 @@ using UnityEngine;
 public static class Commands {
 	const string Usage = "commands: click NAME | press NAME | release NAME | key Escape | type NAME TEXT | wait SECONDS\n" +
 		"  | shoot NAME [head] | use NAME | show | quit\n";
-	static RedeemServer server;
+	public static RedeemServer server;
 
 	public static void Start() {
 		EngineHost.RegisterScene(0, "menu", MenuScene.Build);
@@ -43,11 +43,19 @@ public static class Commands {
 		return UnityEngine.Object.FindObjectsOfType(typeof(T)) as T[];
 	}
 
-	// The active scene object of that name; the last created wins.
+	// The active scene object of that name; the last created wins. As in NGUI, a faded-out panel takes no touch.
 	public static GameObject Find(string name) {
 		GameObject found = null;
-		foreach (Transform t in All<Transform>()) if (t.name == name) found = t.gameObject;
+		foreach (Transform t in All<Transform>()) if (t.name == name && !FadedOut(t)) found = t.gameObject;
 		return found;
+	}
+
+	static bool FadedOut(Transform t) {
+		for (; t != null; t = t.parent) {
+			UIPanel panel = t.GetComponent<UIPanel>();
+			if (panel != null && panel.alpha <= 0) return true;
+		}
+		return false;
 	}
 
 	static string Settle() {

@@ -12,7 +12,7 @@ public class GiftUI : MonoBehaviour {
 	public void GiftBtnResponse(){
 		if(BtnClick.btnname.Equals("Buy")){
 			// The store stand-in answers unpaid, so nothing is granted.
-			ShowMessage.msg.showMsg("Payment failed!");
+			ShowMessage.msg.showMsg(GameStringR.payFailed);
 		}else if(BtnClick.btnname.Equals("Close")){
 			giftObj.SetActive(false);
 			GameR.SetGameState(preState);

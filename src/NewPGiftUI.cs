@@ -12,7 +12,7 @@ public class NewPGiftUI : MonoBehaviour {
 	public void NewPGiftBtnResponse(){
 		if(BtnClick.btnname.Equals("Buy")){
 			// The store stand-in answers unpaid, so nothing is granted.
-			ShowMessage.msg.showMsg("Payment failed!");
+			ShowMessage.msg.showMsg(GameStringR.payFailed);
 		}else if(BtnClick.btnname.Equals("Close")){
 			ShowNewPGiftUI(false);
 		}
@@ -23,6 +23,10 @@ public class NewPGiftUI : MonoBehaviour {
 			GameR.SetGameState(GameState.NEWPGIFT);
 		}else{
 			GameR.SetGameState(preState);
+			// In a round the countdown stopped when play left GAMEPLAY.
+			if(preState==GameState.GAMEPLAY){
+				PlayUI.playUIScript.StartShowTime();
+			}
 		}
 		newpGiftObj.SetActive(bShow);
 	}

@@ -14,7 +14,7 @@ public class ShopCoinsUI : MonoBehaviour {
 		// Packs are "Coins0".."Coins2"; the top bar's "CoinsBtn" is not one.
 		if(btnname.StartsWith("Coins") && !btnname.Equals("CoinsBtn")){
 			// The store stand-in answers unpaid, so no coins are granted.
-			ShowMessage.msg.showMsg("Payment failed!");
+			ShowMessage.msg.showMsg(GameStringR.payFailed);
 		}else if(btnname.Equals("Close")){
 			shopCoinsObj.SetActive(false);
 			GameR.SetGameState(preState);

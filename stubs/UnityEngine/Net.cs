@@ -3,24 +3,19 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Threading;
 namespace UnityEngine {
-// A real HTTP GET on a background thread, given up after 3 s.
+// A real HTTP GET, done when made (the host's clock is not real time), given up after 3 s.
 public class WWW : IDisposable {
 	public readonly string url;
 	public string text { get; private set; } = "";
 	public string error { get; private set; }
-	volatile bool done;
-	public bool isDone => done;
+	public bool isDone => true;
 	public WWW(string url) {
 		this.url = url;
-		new Thread(() => {
-			try {
-				var r = (HttpWebRequest)WebRequest.Create(url); r.Timeout = r.ReadWriteTimeout = 3000; r.Proxy = null;
-				using (var s = new StreamReader(r.GetResponse().GetResponseStream())) text = s.ReadToEnd();
-			} catch (Exception e) { error = e.Message; }
-			done = true;
-		}) { IsBackground = true }.Start();
+		try {
+			var r = (HttpWebRequest)WebRequest.Create(url); r.Timeout = r.ReadWriteTimeout = 3000; r.Proxy = null;
+			using (var s = new StreamReader(r.GetResponse().GetResponseStream())) text = s.ReadToEnd();
+		} catch (Exception e) { error = e.Message; }
 	}
 	public void Dispose() { }
 }
