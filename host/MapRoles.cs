@@ -98,8 +98,11 @@ public static class MapRoles {
 		r.hitPlayRandom = 0.5f;
 		r.roleAi = 30;
 		r.layerMask = 1 << 8;
-		r.headObj = B.Go("Head", g).transform;
+		// The model's body and head carry the colliders a shot hits, tagged for the blood effect.
+		B.Go("Body", g, "GangsterBody").AddComponent<BoxCollider>();
+		r.headObj = B.Go("Head", g, "GangsterHead").transform;
 		r.headObj.localPosition = new Vector3(0, 1.7f, 0);
+		r.headObj.gameObject.AddComponent<BoxCollider>();
 		g.AddComponent<NavMeshAgent>();
 		g.AddComponent<BoxCollider>();
 		return r;

@@ -23,7 +23,12 @@ public static class MapScene {
 		pw.weaponOrder = new GameObject[57];
 		for (int i = 0; i < pw.weaponOrder.Length; i++) {
 			GameObject w = B.Go("Weapon" + i, weapons);
-			w.AddComponent<WeaponBehavior>().weaponMesh = B.Go("Mesh", w);
+			GameObject mesh = w.AddComponent<WeaponBehavior>().weaponMesh = B.Go("Mesh", w);
+			Animation a = mesh.AddComponent<Animation>();
+			foreach (string c in new string[] { "draw", "shoot1", "shootfast", "idle", "pullpin", "throw", "deploy" }) {
+				a.AddClip(new AnimationClip { name = c, length = 0.5f }, c);
+			}
+			mesh.AddComponent<WeaponAnimR>();
 			pw.weaponOrder[i] = w;
 		}
 		WeaponEffects we = weapons.AddComponent<WeaponEffects>();
@@ -103,14 +108,16 @@ public static class MapScene {
 		play.eggCool = B.Sprite(p, "EggCool");
 		play.gCool = B.Sprite(p, "GCool");
 		play.genageSprite = B.Sprite(p, "GenageSprite");
+		// The recommended weapon's sprite is the button that offers it, hidden with it.
 		play.tjWpSprite = B.Sprite(p, "TjWpSprite");
+		B.Button(play.tjWpSprite.gameObject, "RecommandWP");
 		play.egg = B.Go("EggIcon", p);
 		play.bloodSlider = B.Slider(p, "BloodSlider", 1f);
 		play.snperIcon = B.Go("SniperIcon", p);
 		play.ydPanel = B.Go("YDPanel", p);
 		play.weaponObj = weapons;
 		foreach (string name in new string[] { "ReloadBtn", "Sniper", "Pause", "Jump", "Crouch", "SwitchBtn", "ClipCount",
-				"MedicalBtn", "GenageBtn", "RecommandWP", "NewGift", "Zoom" }) {
+				"MedicalBtn", "GenageBtn", "NewGift", "Zoom" }) {
 			B.Button(p, name);
 		}
 		play.eggBtn = B.Button(p, "Decoy");

@@ -48,7 +48,7 @@ public static class MenuScene {
 		CommonUI common = B.Add<CommonUI>("TopBarPanel", ui);
 		GameObject top = common.gameObject;
 		common.coins = B.Label(top, "Coins");
-		common.mode = B.Label(top, "Mode", GameR.modeManager.getCurMode().ToString());
+		common.mode = B.Label(top, "Mode");
 		common.modeSprite = B.Sprite(top, "ModeSprite");
 		Buttons(top, null, "SwitchMode", "CoinsBtn", "LiBao", "NewPLiBao", "BeginButtom");
 		top.SetActive(false);
@@ -190,13 +190,13 @@ public static class MenuScene {
 		gc.eAiSlider = B.Slider(gc.settingGCAIUI, "EAiSlider");
 		gc.ts = B.Tween(gc.settingGCAIUI);
 
-		// Paid packs and the dialogs nothing opens; they cover the screens above.
+		// The top bar's shop and gift screens and the dialogs nothing opens; they cover the screens above.
 		ShopCoinsUI sc = B.Add<ShopCoinsUI>("CoinShop", ui);
 		sc.shopCoinsObj = B.Go("CoinShopPanel", sc.gameObject);
-		Buttons(sc.shopCoinsObj, null, "Coins0", "Coins1", "Coins2", "Close");
+		B.Button(sc.shopCoinsObj, "Close");
 		GiftUI gift = B.Add<GiftUI>("Gift", ui);
 		gift.giftObj = B.Go("GiftPanel", gift.gameObject);
-		Buttons(gift.giftObj, null, "Buy", "Close");
+		B.Button(gift.giftObj, "Close");
 		NewPlayerGift(ui);
 		KeFu kf = B.Add<KeFu>("Service", ui);
 		kf.keFuObj = B.Go("ServicePanel", kf.gameObject);
@@ -216,7 +216,7 @@ public static class MenuScene {
 	public static NewPGiftUI NewPlayerGift(GameObject ui) {
 		NewPGiftUI ng = B.Add<NewPGiftUI>("NewPlayerGift", ui);
 		ng.newpGiftObj = B.Go("NewPlayerGiftPanel", ng.gameObject);
-		Buttons(ng.newpGiftObj, null, "Buy", "Close");
+		B.Button(ng.newpGiftObj, "Close");
 		return ng;
 	}
 

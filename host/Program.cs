@@ -104,16 +104,21 @@ public static class Commands {
 		return "";
 	}
 
-	// What the controller's raycast does on a hit: damage to the enemy, the impact effect where it stands.
+	// What the controller does when it fires: the gun in hand's mesh plays the shot, then the raycast
+	// hits the enemy's body or head collider: damage to the enemy, the impact effect there.
 	public static string Shoot(string name, bool head) {
 		GameObject go = Find(name);
 		RoleI role = go == null ? null : go.GetComponent<RoleI>();
 		if (role == null) return "no active enemy " + name + "\n";
+		foreach (PlayerWeapons pw in All<PlayerWeapons>()) {
+			pw.weaponOrder[pw.currentWeapon].GetComponent<WeaponBehavior>().weaponMesh.SendMessage("shoot1", SendMessageOptions.DontRequireReceiver);
+		}
 		role.ApplyDamage(head);
 		WeaponEffects[] effects = All<WeaponEffects>();
-		Collider collider = go.GetComponent<Collider>();
+		Transform part = head ? role.headObj : go.transform.FindChild("Body");
+		Collider collider = part == null ? null : part.GetComponent<Collider>();
 		if (effects.Length > 0 && collider != null) {
-			RaycastHit hit = new RaycastHit { collider = collider, point = go.transform.position, normal = Vector3.up };
+			RaycastHit hit = new RaycastHit { collider = collider, point = part.position, normal = Vector3.up };
 			effects[0].ImpactEffects(hit);
 		}
 		return Settle();

@@ -24,6 +24,7 @@ public class CommonUI : MonoBehaviour {
 		coins.text = string.Empty + PlayerRManager.player.coins;
 		
 		GameMode curM = GameR.modeManager.getCurMode();
+		mode.text = curM.ToString();
 		switch(curM)
 		{
 		case GameMode.CompetitiveMode:

@@ -14,5 +14,4 @@ public class GameStringR {
 	public const string invalidCode = "Invalid code!";
 	public const string win = "You Win!";
 	public const string lose = "You Lose!";
-	public const string payFailed = "Payment failed!";
 }

@@ -10,10 +10,7 @@ public class GiftUI : MonoBehaviour {
 		giftObj.SetActive(false);
 	}
 	public void GiftBtnResponse(){
-		if(BtnClick.btnname.Equals("Buy")){
-			// The store stand-in answers unpaid, so nothing is granted.
-			ShowMessage.msg.showMsg(GameStringR.payFailed);
-		}else if(BtnClick.btnname.Equals("Close")){
+		if(BtnClick.btnname.Equals("Close")){
 			giftObj.SetActive(false);
 			GameR.SetGameState(preState);
 		}

@@ -11,6 +11,8 @@ public class MenuFps1 : MonoBehaviour {
 	void Start(){
 		// NONE is the menu's state, the one Loading restores; a round left by Home may have left another.
 		GameR.SetGameState(GameState.NONE);
+		// Reading GameR.purchase makes the kept "Purchase" object, where the ad service's rewards arrive.
+		GameR.purchase.enabled=true;
 		Loading.loadScript.ShowLoading(true);
 	}
 	void Update(){

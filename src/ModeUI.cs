@@ -20,7 +20,6 @@ public class ModeUI : MonoBehaviour {
 			}else if(mode==GameMode.KnifeMode){
 				GameR.weaponManager.EquipKnifeWp();
 			}
-			CommonUI.commonUIScript.mode.text=btnname;
 			CommonUI.commonUIScript.UpdateCommon();
 		}else if(!btnname.Equals("Close")){
 			return;

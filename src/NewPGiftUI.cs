@@ -10,10 +10,7 @@ public class NewPGiftUI : MonoBehaviour {
 		newpGiftObj.SetActive(false);
 	}
 	public void NewPGiftBtnResponse(){
-		if(BtnClick.btnname.Equals("Buy")){
-			// The store stand-in answers unpaid, so nothing is granted.
-			ShowMessage.msg.showMsg(GameStringR.payFailed);
-		}else if(BtnClick.btnname.Equals("Close")){
+		if(BtnClick.btnname.Equals("Close")){
 			ShowNewPGiftUI(false);
 		}
 	}

@@ -11,5 +11,9 @@ public class Purchase : MonoBehaviour {
 	}
 
 	public void PayItem(string payitem){
+		// A redeemed good is "coins" and its amount.
+		if(payitem.StartsWith("coins")){
+			PayItemByAds(payitem.Substring(5));
+		}
 	}
 }

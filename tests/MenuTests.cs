@@ -36,26 +36,26 @@ public class MenuTests : MenuTest {
 
 	[Fact]
 	public void TopBarShowsCoinsAndModeAndOpensItsScreens() {
+		// The saved mode, read after the scene stands.
+		GameR.modeManager.setCurMode(GameMode.ZombieMode);
 		Do("wait 5", "click Weapon");
 		Assert.Equal("5000", Label("Coins"));
-		Assert.Equal("competive", Find("ModeSprite").GetComponent<UISprite>().spriteName);
+		Assert.Equal("ZombieMode", Label("Mode"));
+		Assert.Equal("zombie 1", Find("ModeSprite").GetComponent<UISprite>().spriteName);
 		Do("click SwitchMode");
 		Assert.Equal(GameState.MODE, GameR.gameState);
 		Assert.False(Shown("WeaponPanel"));
-		Do("click ZombieMode");
-		Assert.Equal(GameMode.ZombieMode, GameR.modeManager.curMode);
-		Assert.Equal("zombie 1", Find("ModeSprite").GetComponent<UISprite>().spriteName);
-		Assert.Equal("ZombieMode", Label("Mode"));
+		Do("click EliteMode");
+		Assert.Equal(GameMode.EliteMode, GameR.modeManager.curMode);
+		Assert.Equal("elite", Find("ModeSprite").GetComponent<UISprite>().spriteName);
+		Assert.Equal("EliteMode", Label("Mode"));
 		Assert.True(Shown("WeaponPanel"));
-		foreach (var p in new[] { ("CoinsBtn", "Coins0", GameState.SHOPCOINS), ("LiBao", "Buy", GameState.GIFT), ("NewPLiBao", "Buy", GameState.NEWPGIFT) }) {
+		foreach (var p in new[] { ("CoinsBtn", GameState.SHOPCOINS), ("LiBao", GameState.GIFT), ("NewPLiBao", GameState.NEWPGIFT) }) {
 			Do("click " + p.Item1);
-			Assert.Equal(p.Item3, GameR.gameState);
-			Do("click " + p.Item2);
-			Assert.Equal(GameStringR.payFailed, Msg());
+			Assert.Equal(p.Item2, GameR.gameState);
 			Do("click Close");
 			Assert.Equal(GameState.WEAPON, GameR.gameState);
 		}
-		Assert.Equal(5000, Player.coins);
 	}
 
 	[Theory]
@@ -147,14 +147,24 @@ public class MenuTests : MenuTest {
 	public void RedeemCodeShowsItsGoodOnce() {
 		Do("wait 5", "click Redeem", "type CodeInput WELCOME", "click Exchange");
 		Assert.Equal("coins1000", Msg());
+		Assert.Equal(PlayerR.StartCoins + 1000, Player.coins);
 		Assert.False(Shown("RedeemPanel"));
 		Assert.Equal(GameState.NONE, GameR.gameState);
 		Do("click Redeem", "type CodeInput WELCOME", "click Exchange");
 		Assert.Equal(GameStringR.invalidCode, Msg());
+		Assert.Equal(PlayerR.StartCoins + 1000, Player.coins);
 		Assert.True(Shown("RedeemPanel"));
 		Do("click OK");
 		Assert.False(Shown("RedeemPanel"));
 		Assert.Equal(GameState.NONE, GameR.gameState);
+	}
+
+	// As the ad service sends its reward, before anything else has read GameR.purchase.
+	[Fact]
+	public void AdRewardReachesThePurchaseObjectFromTheStart() {
+		GameObject.Find("Purchase").SendMessage("PayItemByAds", "300");
+		Restart();
+		Assert.Equal(PlayerR.StartCoins + 300, Player.coins);
 	}
 
 	[Fact]

@@ -93,6 +93,36 @@ public class PlayUITests : RoundTest {
 		Assert.Equal(GameR.weaponManager.GetWeapon(2).spriteName, Get<UISprite>("TjWpSprite").spriteName);
 		Do("click NewGift");
 		Assert.Equal(GameState.NEWPGIFT, GameR.gameState);
+		// With nothing left to recommend, the button is hidden with the sprite and play goes on.
+		for (int i = 2; i < 20; i++) GameR.weaponManager.GetWeapon(i).setActive(true, false);
+		Round(GameMode.CompetitiveMode);
+		Assert.Equal("no active RecommandWP\n", Do("click RecommandWP"));
+		Assert.Equal(GameState.GAMEPLAY, GameR.gameState);
+	}
+
+	// The gun's mesh draws it, plays its shot and lets it shoot again when the clip ends; the grenade is thrown.
+	[Fact]
+	public void WeaponMeshAnimatesDrawShotAndGrenadeThrow() {
+		Round(GameMode.CompetitiveMode);
+		Do("click SwitchBtn");
+		WeaponBehavior wb = Get<WeaponBehavior>("Weapon5");
+		Animation a = wb.weaponMesh.GetComponent<Animation>();
+		Assert.True(a.IsPlaying("draw"));
+		Assert.Equal(a["shoot1"].length * 0.22f, GameR.weaponManager.GetWeapon(4).shootingInterval, 4);
+		Do("wait 1", "shoot Gangster0");
+		Assert.True(a.IsPlaying("shoot1"));
+		wb.canShoot = false;
+		Do("wait 1");
+		Assert.True(wb.canShoot);
+		Do("click GenageBtn");
+		Animation g = Get<WeaponBehavior>("Weapon9").weaponMesh.GetComponent<Animation>();
+		Assert.True(g.IsPlaying("deploy"));
+		Do("wait 1", "shoot Gangster0");
+		Assert.True(g.IsPlaying("pullpin"));
+		Do("wait 0.6");
+		Assert.True(g.IsPlaying("throw"));
+		Do("wait 0.5");
+		Assert.True(g.IsPlaying("deploy"));
 	}
 
 	// Only a sniper gun zooms; the slider sets the zoom FOV and the magnification shown.

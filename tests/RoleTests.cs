@@ -50,14 +50,19 @@ public class RoleTests : RoundTest {
 		Assert.True(Until(() => s.roleState != RoleState.Reload, 2));
 	}
 
+	// The body or the head is hit: it bleeds, and the blood goes after its time.
 	[Theory]
 	[InlineData(false, 70)]
 	[InlineData(true, 40)]
-	public void HeadshotDoublesDamage(bool head, float blood) {
+	public void HeadshotDoublesDamageAndHitsBleed(bool head, float blood) {
 		Round(GameMode.CompetitiveMode);
 		Commands.Shoot("Gangster1", head);
 		Assert.Equal(blood, Get<GangsterQ>("Gangster1").blood);
 		Assert.Equal(blood / 100, Get<UISlider>("EnemyBlood").value, 3);
+		Assert.NotNull(Find("Blood(Clone)"));
+		Assert.Null(Find("Spark(Clone)"));
+		Do("wait 1");
+		Assert.Null(Find("Blood(Clone)"));
 	}
 
 	[Fact]

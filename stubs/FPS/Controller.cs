@@ -28,10 +28,11 @@ public class FPSPlayer : MonoBehaviour {
 public class PlayerWeapons : MonoBehaviour {
 	public GameObject[] weaponOrder;
 	public int currentWeapon;
-	// Only the selected weapon's object stays active.
+	// Only the selected weapon's object stays active, and its mesh draws it.
 	public IEnumerator SelectWeapon(int index) {
 		currentWeapon = index;
 		for (int i = 0; i < weaponOrder.Length; i++) weaponOrder[i].SetActive(i == index);
+		weaponOrder[index].GetComponent<WeaponBehavior>().weaponMesh.SendMessage("draw", SendMessageOptions.DontRequireReceiver);
 		yield return null;
 	}
 }
