@@ -57,6 +57,12 @@ public static class MapScene {
 		snd.ak47Shoot = B.Clip("ak47Shoot");
 		snd.ak47Clipin = B.Clip("ak47Clipin");
 		snd.ak37Clipout = B.Clip("ak47Clipout");
+		snd.awpShoot = B.Clip("awpShoot");
+		snd.awpClipin = B.Clip("awpClipin");
+		snd.awpClipout = B.Clip("awpClipout");
+		snd.awpBoltpullback = B.Clip("awpBoltpullback");
+		snd.awpBoltpullforward = B.Clip("awpBoltpullforward");
+		snd.knifeShoot = B.Clips("knifeShoot", 1);
 		snd.helpMe = B.Clip("helpMe");
 		snd.thanks = B.Clip("thanks");
 		snd.go = B.Clip("go");

@@ -44,11 +44,10 @@ public class ExitFps1 : MonoBehaviour {
 		GameSoundResR.gameSoundRes.ButtonClick();
 	}
 	public void ShowExit(bool bExit){
-		// The state is saved before EXIT is set, so calling this twice saves EXIT and Close cannot
-		// restore the earlier state.
-		preState = GameR.gameState;
-		// The fade-in runs only when the dialog is not already open.
+		// The state and the fade-in are taken only when the dialog is not already open, so Close
+		// restores the state from before the first call.
 		if(GameR.gameState != GameState.EXIT){
+			preState = GameR.gameState;
 			at.PlayForwardNow();
 		}
 		GameR.gameState = GameState.EXIT; 

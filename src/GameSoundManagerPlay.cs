@@ -16,9 +16,9 @@ public class GameSoundManagerPlay : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// Outside NONE the menu clip is forced, restarting it whenever another clip is set or
+		// Outside GAMEPLAY the menu clip is forced, restarting it whenever another clip is set or
 		// playback has ended.
-		if(GameR.gameState!=GameState.NONE){
+		if(GameR.gameState!=GameState.GAMEPLAY){
 			if(!GameR.bSound){
 				if(gameAudio.isPlaying){
 					gameAudio.Stop();
@@ -35,8 +35,8 @@ public class GameSoundManagerPlay : MonoBehaviour {
 					gameAudio.Stop();
 				}
 			}else{
-				// Outside a menu state a random ambient clip is picked each time the previous one
-				// finishes, since loop is off.
+				// During play a random ambient clip is picked each time the previous one finishes,
+				// since loop is off.
 				if(!gameAudio.isPlaying){
 					gameAudio.clip = GamePlayR.gameSoundResPlay.surroundings2[Random.Range(0,GamePlayR.gameSoundResPlay.surroundings2.Length)];
 					gameAudio.Play();

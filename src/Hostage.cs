@@ -135,6 +135,7 @@ public class Hostage : MonoBehaviour {
 				this.roleState = HostageRoleState.Stand;
 			}
 			else{
+				this.hostageNav.Resume();
 				this.hostageNav.SetDestination(Hostage.player.position);
 				this.roleState = HostageRoleState.Walk;
 			}

@@ -428,10 +428,10 @@ public class PlayUI : MonoBehaviour
 			return;
 		}
 		bShooting = true;
-		StartCoroutine (HideWpFromSniper ());
+		StartCoroutine ("HideWpFromSniper");
 
 
-		StartCoroutine (ShowWpDeleay2());
+		StartCoroutine ("ShowWpDeleay2");
 	} 
 
 	public IEnumerator HideWpFromSniper ()
@@ -457,7 +457,9 @@ public class PlayUI : MonoBehaviour
 	
 	
 	public void ShowWp ()
-	{		StopAllCoroutines ();
+	{		// Only the scope coroutines are stopped; the countdown and a weapon switch go on.
+		StopCoroutine ("HideWpFromSniper");
+		StopCoroutine ("ShowWpDeleay2");
 		cameraFovS.gameObject.SetActive (false);
 		bSight = false;
 		slight.SetActive (false);

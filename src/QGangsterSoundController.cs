@@ -61,6 +61,12 @@ public class QGangsterSoundController : MonoBehaviour
         ak47ClipinClip = gSrp.ak47Clipin;
         ak37ClipoutClip = gSrp.ak37Clipout;
 
+        awpShoot = gSrp.awpShoot;
+        awpClipin = gSrp.awpClipin;
+        awpClipout = gSrp.awpClipout;
+        awpBoltpullback = gSrp.awpBoltpullback;
+        awpBoltpullforward = gSrp.awpBoltpullforward;
+        knifeShoot = gSrp.knifeShoot;
     }
 	
 	void Update () 

@@ -6,10 +6,10 @@ public class SFY : MonoBehaviour {
 	void Start () {
 		Vector3 tsfy;
 		// Corrects the aspect ratio: on a wider screen x shrinks by yScale/xScale, so at 1.5 and
-		// 1.0 it becomes about 0.667. The x axis is set outright but y is multiplied.
+		// 1.0 it becomes about 0.667 of its scale. Both axes are multiplied.
 		if (AdjustGui.xScale > AdjustGui.yScale) {
 			tsfy = transform.localScale;
-			tsfy.x = (854 / AdjustGui.xScale) * (AdjustGui.yScale) / 854;
+			tsfy.x *= (854 / AdjustGui.xScale) * (AdjustGui.yScale) / 854;
 		} else {
 			tsfy = transform.localScale;
 			tsfy.y *= (480 /  AdjustGui.yScale) * AdjustGui.xScale / 480;

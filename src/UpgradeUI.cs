@@ -65,6 +65,7 @@ public class UpgradeUI : MonoBehaviour {
 			if(defenseSlider.value>=1){
 				ShowMessage.msg.showMsg(GameStringR.upgradeSuccess.Replace("$",""+(PlayerRManager.player.level+1)));
 				PlayerRManager.player.setLevel(PlayerRManager.player.level+1);
+				ncs=NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level+1);
 				PlayerRManager.player.setLevelUpgrade(0);
 				ShowUpgrade2();
 				GameR.gameSoundRes.PlayUpgrade();

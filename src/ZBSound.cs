@@ -61,6 +61,7 @@ public class ZBSound : MonoBehaviour
 	{
 		if(!GameR.bSound)
 		{
+			Invoke ("ZombieSound", Random.Range(zombieQ.roarTime.x, zombieQ.roarTime.y));
 			return;
 		}
 		if (!zombieAudio.isPlaying)

@@ -125,12 +125,12 @@ public class PlayUITests : RoundTest {
 		Assert.True(g.IsPlaying("deploy"));
 	}
 
-	// Only a sniper gun zooms; the slider sets the zoom FOV and the magnification shown.
+	// Only a sniper gun zooms; the slider sets the zoom FOV and the magnification shown; the countdown goes on.
 	[Theory]
 	[InlineData(0, true)]
 	[InlineData(4, false)]
 	public void ZoomWithSniperGunHidesGunAndSetsFov(int gun, bool zooms) {
-		Round(GameMode.CompetitiveMode);
+		Round(GameMode.LevelMode);
 		GameR.weaponManager.SwitchWeapon(gun);
 		WeaponBehavior wb = Get<WeaponBehavior>("Weapon" + (gun + 1));
 		Do("click Zoom");
@@ -146,6 +146,9 @@ public class PlayUITests : RoundTest {
 		Do("click Zoom");
 		Assert.True(wb.weaponMesh.activeSelf);
 		Assert.Equal(60, wb.zoomFOV);
+		string left = Ui.leftTime.text;
+		Do("wait 1.1");
+		Assert.NotEqual(left, Ui.leftTime.text);
 	}
 
 	// A medkit does nothing at full health, heals 40 up to 100, and when none is left buys 5.

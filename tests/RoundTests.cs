@@ -121,28 +121,30 @@ public class RoundTests : RoundTest {
 		return Riflemen().All(g => g.fireEffectParticleSystem.isPlaying);
 	}
 
-	// The menu clip outside NONE, ambient clips in NONE once it stopped, silence with sound off.
+	// Ambient clips during play, the menu clip outside it, silence with sound off.
 	[Fact]
 	public void MusicByStateAndGunSoundsOnShots() {
 		Round(GameMode.CompetitiveMode);
 		AudioSource music = Find("GamePlay").GetComponents<AudioSource>().Last();
-		Assert.Equal("menu", music.clip.name);
+		Assert.StartsWith("surroundings", music.clip.name);
 		Assert.True(music.isPlaying);
 		HashSet<GangsterQ> heard = new HashSet<GangsterQ>();
 		Assert.True(Until(() => {
-			foreach (GangsterQ g in Riflemen()) {
+			foreach (GangsterQ g in All<GangsterQ>()) {
 				AudioSource a = g.GetComponent<AudioSource>();
-				if (a.isPlaying && a.clip.name.StartsWith(g.gtType == GType.GTAK47 ? "ak47Shoot" : "m4shoot")) heard.Add(g);
+				if (a.isPlaying && a.clip.name.StartsWith(g is GangsterSniperQ ? "awpShoot" : g.gtType == GType.GTAK47 ? "ak47Shoot" : "m4shoot")) heard.Add(g);
 			}
-			return heard.Count == 3;
+			return heard.Count == 4;
 		}));
+		Riflemen()[0].SendMessage("KnifeShoot");
+		Assert.Equal("knifeShoot0", Riflemen()[0].GetComponent<AudioSource>().clip.name);
 		GameR.SetSound(false);
 		Do("wait 0.1");
 		Assert.False(music.isPlaying);
-		GameR.SetGameState(GameState.NONE);
+		GameR.SetGameState(GameState.PAUSE);
 		GameR.SetSound(true);
 		Do("wait 0.1");
-		Assert.StartsWith("surroundings", music.clip.name);
+		Assert.Equal("menu", music.clip.name);
 		Assert.True(music.isPlaying);
 		GameR.SetSound(false);
 		Do("wait 0.1");

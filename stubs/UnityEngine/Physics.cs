@@ -65,18 +65,19 @@ public class ParticleSystem : Component {
 	public void Stop() => isPlaying = false;
 }
 public class ParticleEmitter : Component { public int particleCount; public bool emit = true; }
-// Moves straight to the destination on the x/z plane at speed, facing the way it goes.
+// Moves straight to the destination on the x/z plane at speed, facing the way it goes; once
+// stopped it stays still, whatever destination is set, until Resume.
 public class NavMeshAgent : Behaviour {
 	public float speed = 3.5f, angularSpeed = 120, acceleration = 8, stoppingDistance;
-	Vector3 dest; bool going;
+	Vector3 dest; bool hasDest, stopped;
 	public Vector3 destination { get => dest; set => SetDestination(value); }
-	public bool SetDestination(Vector3 p) { dest = p; going = true; return true; }
-	public void Stop() => going = false;
-	public void Resume() => going = true;
-	public bool hasPath => going;
+	public bool SetDestination(Vector3 p) { dest = p; hasDest = true; return true; }
+	public void Stop() => stopped = true;
+	public void Resume() => stopped = false;
+	public bool hasPath => hasDest;
 	public float remainingDistance { get { var d = dest - transform.position; d.y = 0; return d.magnitude; } }
 	internal override void Tick() {
-		if (!going) return;
+		if (!hasDest || stopped) return;
 		var p = transform.position; var d = dest - p; d.y = 0;
 		if (d.magnitude < 1e-4f) return;
 		transform.rotation = Quaternion.LookRotation(d);
