@@ -20,6 +20,11 @@ public class RoleTests : RoundTest {
 	[Fact]
 	public void GangsterFightsShootsReloadsAndDiesByHeadshot() {
 		Round(GameMode.CompetitiveMode);
+		// The pause stops every agent; a new destination sets each going again.
+		Do("click Pause", "wait 1", "click Resume");
+		GangsterQ[] all = All<GangsterQ>();
+		Vector3[] at = all.Select(x => x.transform.position).ToArray();
+		Assert.True(Until(() => all.Where((x, k) => x.transform.position != at[k]).Count() == all.Length));
 		RapidFire();
 		GangsterQ g = null;
 		Assert.True(Until(() => (g = All<GangsterQ>().FirstOrDefault(x => !(x is GangsterSniperQ) && x.roleState == RoleState.Reload)) != null));

@@ -66,12 +66,12 @@ public class ParticleSystem : Component {
 }
 public class ParticleEmitter : Component { public int particleCount; public bool emit = true; }
 // Moves straight to the destination on the x/z plane at speed, facing the way it goes; once
-// stopped it stays still, whatever destination is set, until Resume.
+// stopped it stays still until Resume or a new destination sets it going again.
 public class NavMeshAgent : Behaviour {
 	public float speed = 3.5f, angularSpeed = 120, acceleration = 8, stoppingDistance;
 	Vector3 dest; bool hasDest, stopped;
 	public Vector3 destination { get => dest; set => SetDestination(value); }
-	public bool SetDestination(Vector3 p) { dest = p; hasDest = true; return true; }
+	public bool SetDestination(Vector3 p) { dest = p; hasDest = true; stopped = false; return true; }
 	public void Stop() => stopped = true;
 	public void Resume() => stopped = false;
 	public bool hasPath => hasDest;
