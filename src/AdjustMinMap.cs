@@ -8,7 +8,6 @@ public class AdjustMinMap : MonoBehaviour {
 	
 	void Awake(){
 		minMap = gameObject;
-		float width = Screen.width / 854f;
 		float height = Screen.height / 480f;
 		// Sizes scale with screen height against a 480 reference; at 960 pixels high the map is
 		// 380 square.

@@ -19,8 +19,7 @@ public class BBFull : MonoBehaviour
 		// billboard never turns.
 		if(null == _Camera)
 		{
-			object[] obj = GameObject.FindObjectsOfType (typeof(Camera));
-			Camera[] _cameras = obj as Camera[];
+			Camera[] _cameras = GameObject.FindObjectsOfType (typeof(Camera)) as Camera[];
 			
 			for(int i = 0;i < _cameras.Length;i++)
 			{

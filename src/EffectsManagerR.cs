@@ -24,8 +24,7 @@ public class EffectsManagerR : MonoBehaviour {
 		// Only one wall hit effect is spawned every 0.2 seconds; other hits in that window are
 		// dropped.
 		if (Time.time - preHitWallEffect > 0.2f) {
-			GameObject goHit = 
-				Instantiate(GamePlayR.gameRes.hitWallEffect, point, Camera.main.transform.rotation) as GameObject;
+			Instantiate(GamePlayR.gameRes.hitWallEffect, point, Camera.main.transform.rotation);
 			preHitWallEffect = Time.time;
 		}
 	}
@@ -38,14 +37,10 @@ public class EffectsManagerR : MonoBehaviour {
 		// Blood is green in Zombie mode and red in every other mode, and is limited to one every
 		// 0.2 seconds.
 		if (Time.time - prebloodOutEffect > 0.2f) {
-			GameObject goOut;
-			
 			if (GameR.modeManager.curMode == GameMode.ZombieMode) {
-				goOut = 
-						Instantiate(GamePlayR.gameRes.bloodOutEffectGreen, point, Camera.main.transform.rotation) as GameObject;
+				Instantiate(GamePlayR.gameRes.bloodOutEffectGreen, point, Camera.main.transform.rotation);
 			} else {
-				goOut = 
-					Instantiate(GamePlayR.gameRes.bloodOutEffectRed, point, Camera.main.transform.rotation) as GameObject;
+				Instantiate(GamePlayR.gameRes.bloodOutEffectRed, point, Camera.main.transform.rotation);
 			}
 			
 			prebloodOutEffect = Time.time;

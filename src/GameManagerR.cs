@@ -38,11 +38,11 @@ public class GameManagerR : object {
 		// Knife and sniper modes start holding the secondary gun; other modes start with the
 		// selected gun.
 		if(GameR.modeManager.curMode==GameMode.KnifeMode){
-			GameR.weaponManager.SwitchWeapon((int)GameR.weaponManager.getCurSelectedSubGun());
+			GameR.weaponManager.SwitchWeapon(GameR.weaponManager.getCurSelectedSubGun());
 		}else if(GameR.modeManager.curMode==GameMode.SniperMode){
-			GameR.weaponManager.SwitchWeapon((int)GameR.weaponManager.getCurSelectedSubGun());
+			GameR.weaponManager.SwitchWeapon(GameR.weaponManager.getCurSelectedSubGun());
 		}else{
-			GameR.weaponManager.SwitchWeapon((int)GameR.weaponManager.getCurSelectedGun());
+			GameR.weaponManager.SwitchWeapon(GameR.weaponManager.getCurSelectedGun());
 		}
 
 		PlayerR player=PlayerRManager.GetPlayer();

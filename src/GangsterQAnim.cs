@@ -15,10 +15,8 @@ public class GangsterQAnim : MonoBehaviour
 	{
 		GetComponent<Animation>().Stop();
 		GetComponent<Animation>().wrapMode = WrapMode.Loop;
-		GameObject gangsterObj = gameObject;
-		GangsterQ gengsterR = gangsterObj.GetComponent<GangsterQ>();
 		// Every animation change in GangsterQ goes through playAnimByName.
-		gengsterR.callback = (CallbackNoRet<string>)playAnimByName;
+		GetComponent<GangsterQ>().callback = playAnimByName;
 	}
 
 	void Update()

@@ -391,10 +391,9 @@ public class RoleI : MonoBehaviour
 	
 	protected void RoleDIe()
 	{
-		int reward = 0;
 		// The reward depends on hits taken and is added to both the round total and the player's
 		// coins.
-		reward = NumericalZombieModeManager.rewardCoins(hitedCount);
+		int reward = NumericalZombieModeManager.rewardCoins(hitedCount);
 		GameManagerR.rewardCoins += reward;
 		PlayerRManager.player.coins += reward;
 		QDT.qdt.ShowCoins(reward);

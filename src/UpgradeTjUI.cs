@@ -163,7 +163,6 @@ public class UpgradeTjUI : MonoBehaviour {
 			gunName.text=curWp.name;
 		    gunSprite.spriteName = curWp.spriteName;
 			gunName.gameObject.transform.parent.gameObject.SetActive(true);
-			string payItemName=GameR.weaponManager.getPayItemName((GUNS)curTjWeapon);
             gunSprite.width = (int)(wpScaleX * gunSprite.atlas.GetSprite(gunSprite.spriteName).width);
             gunSprite.height = (int)(wpScaleY * gunSprite.atlas.GetSprite(gunSprite.spriteName).height);
 
@@ -200,8 +199,8 @@ public class UpgradeTjUI : MonoBehaviour {
 		yield return GameR.async;		
 	}
 	public void UnlockWeaponCallback(){
-		GameR.weaponManager.EquipeGun((int)curTjWeapon);
-		WeaponR curWp=GameR.weaponManager.GetWeapon((int)curTjWeapon);
+		GameR.weaponManager.EquipeGun(curTjWeapon);
+		WeaponR curWp=GameR.weaponManager.GetWeapon(curTjWeapon);
 		ShowMessage.msg.showMsg(GameStringR.unlockSuccessGunAndEquiped.Replace("$",""+curWp.name));
 		// After an unlock the next recommendation is shown, and the screen closes when none is
 		// left.

@@ -43,7 +43,7 @@ public class WeaponEffects : MonoBehaviour {
             // Tagged bodies get only blood and return early, so no impact clip plays for them.
             case "GangsterBody":
             case "GangsterHead":
-                GameObject bloodSplat = (GameObject)Instantiate(bloodEffect, hit.point, Quaternion.LookRotation(hit.normal));
+                Instantiate(bloodEffect, hit.point, Quaternion.LookRotation(hit.normal));
                 return;
             default:
                 // Integer Random.Range excludes its max, giving an index from 0 to Length-1; an
@@ -51,30 +51,30 @@ public class WeaponEffects : MonoBehaviour {
                 switch (hit.collider.gameObject.layer)
                 {
                     case 27:
-                        GameObject brickSpark = (GameObject)Instantiate(brickEffect, hit.point, Quaternion.LookRotation(hit.normal));
+                        Instantiate(brickEffect, hit.point, Quaternion.LookRotation(hit.normal));
                         hitSound = defaultImpactSounds[Random.Range(0, defaultImpactSounds.Length)];
                         break;
                     case 28:
-                        GameObject metalSpark = (GameObject)Instantiate(metalEffect, hit.point, Quaternion.LookRotation(hit.normal));
+                        Instantiate(metalEffect, hit.point, Quaternion.LookRotation(hit.normal));
                         hitSound = metalImpactSounds[Random.Range(0, metalImpactSounds.Length)];
                         break;
                     case 29:
-                        GameObject woodSplinter = (GameObject)Instantiate(woodEffect, hit.point, Quaternion.LookRotation(hit.normal));
+                        Instantiate(woodEffect, hit.point, Quaternion.LookRotation(hit.normal));
                         hitSound = woodImpactSounds[Random.Range(0, woodImpactSounds.Length)];
                         break;
                     case 30:
-                        GameObject concreteParticles = (GameObject)Instantiate(concreteEffect, hit.point, Quaternion.LookRotation(hit.normal));
+                        Instantiate(concreteEffect, hit.point, Quaternion.LookRotation(hit.normal));
                         hitSound = defaultImpactSounds[Random.Range(0, defaultImpactSounds.Length)];
                         break;
                     case 31:
-                        GameObject sandParticles = (GameObject)Instantiate(sandEffect, hit.point, Quaternion.LookRotation(hit.normal));
+                        Instantiate(sandEffect, hit.point, Quaternion.LookRotation(hit.normal));
                         hitSound = defaultImpactSounds[Random.Range(0, defaultImpactSounds.Length)];
                         break;
                     // Any other layer falls back to the brick effect and default sounds, so every
                     // path that reaches playback has set hitSound.
                     default:
                         hitSound = defaultImpactSounds[Random.Range(0, defaultImpactSounds.Length)];
-                        GameObject defaultSpark = (GameObject)Instantiate(brickEffect, hit.point, Quaternion.LookRotation(hit.normal));
+                        Instantiate(brickEffect, hit.point, Quaternion.LookRotation(hit.normal));
                         break;
                 }            
             break;

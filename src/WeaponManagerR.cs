@@ -218,12 +218,9 @@ public class WeaponManagerR {
 		}
 		// Three empty entries are added after the parsed weapons, so indexes just past the XML
 		// list still return an object.
-		WeaponR go1 = new WeaponR();
-		weapons.Add(go1);
-		WeaponR go2 = new WeaponR();
-		weapons.Add(go2);
-		WeaponR go3 = new WeaponR();
-		weapons.Add(go3);
+		weapons.Add(new WeaponR());
+		weapons.Add(new WeaponR());
+		weapons.Add(new WeaponR());
 	}
 	public void SetWeaponsPref(GameObject[] wpo){
 		// Prefabs are matched by position, so wpo must follow the same order as the XML weapons

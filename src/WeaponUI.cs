@@ -77,17 +77,17 @@ public class WeaponUI : MonoBehaviour {
 			curSelectedGun=index;	
 			ShowWpProperties();	
 		}else if(btnName.Equals("Equip")){
-			GameR.weaponManager.EquipeGun((int)wpArray[curSelectedGun]);
+			GameR.weaponManager.EquipeGun(wpArray[curSelectedGun]);
 			ShowWpProperties();
 			GameR.gameSoundRes.PlayEquip();
 		}else if(btnName.Equals("UnLockGold")){
-			WeaponR curWp=GameR.weaponManager.GetWeapon((int)wpArray[curSelectedGun]);
+			WeaponR curWp=GameR.weaponManager.GetWeapon(wpArray[curSelectedGun]);
 			if(Shop.Buy(1, curWp.price)>0){
 				curWp.setActive(true,false);
 				UnlockWeaponSuccess();
 			}
 		}else if(btnName.Equals("Upgrade")){
-			WeaponR curWp=GameR.weaponManager.GetWeapon((int)wpArray[curSelectedGun]);
+			WeaponR curWp=GameR.weaponManager.GetWeapon(wpArray[curSelectedGun]);
 			if(curWp.LV>=5){
 				ShowMessage.msg.showMsg(GameStringR.maxedLevel);
 			}else{
@@ -110,7 +110,7 @@ public class WeaponUI : MonoBehaviour {
 				}
 			}			
 		}else if(btnName.Equals("ClipSprite")){
-			WeaponR curWp=GameR.weaponManager.GetWeapon((int)wpArray[curSelectedGun]);
+			WeaponR curWp=GameR.weaponManager.GetWeapon(wpArray[curSelectedGun]);
 			if(!curWp.active){
 				ShowMessage.msg.showMsg(GameStringR.cantBuyBullet);
 				return ;
@@ -218,7 +218,7 @@ public class WeaponUI : MonoBehaviour {
 			ts.localPosition=ps;
 			ts.localScale=weapon.localScale;
 			UISprite gsp=ts.FindChild("GunSprite").GetComponent<UISprite>();
-			gsp.spriteName=GameR.weaponManager.GetWeapon((int)wpArray[i]).spriteName;
+			gsp.spriteName=GameR.weaponManager.GetWeapon(wpArray[i]).spriteName;
 			UISprite sp=ts.GetComponent<UISprite>();
 			if(curSelectedGun==i){
 				sp.color=Color.green;
@@ -272,7 +272,7 @@ public class WeaponUI : MonoBehaviour {
 	
 	public void ShowWpProperties(){
 		// wpArray must be set and curSelectedGun must be inside it, or this indexing throws.
-		WeaponR curWp=GameR.weaponManager.GetWeapon((int)wpArray[curSelectedGun]);
+		WeaponR curWp=GameR.weaponManager.GetWeapon(wpArray[curSelectedGun]);
 		
 
 		damage.text=""+curWp.attackPower;
@@ -286,7 +286,7 @@ public class WeaponUI : MonoBehaviour {
 		if(curWp.active){
 			unlockYuan.gameObject.transform.parent.gameObject.SetActive(false);
 			
-			if(GameR.weaponManager.CheckCurGunEquiped((int)wpArray[curSelectedGun])){
+			if(GameR.weaponManager.CheckCurGunEquiped(wpArray[curSelectedGun])){
 				equip.SetActive(true);
 				equipBtn.SetActive(false);
 			}else{
