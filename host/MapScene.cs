@@ -56,7 +56,7 @@ public static class MapScene {
 		snd.m4clipout = B.Clip("m4clipout");
 		snd.ak47Shoot = B.Clip("ak47Shoot");
 		snd.ak47Clipin = B.Clip("ak47Clipin");
-		snd.ak37Clipout = B.Clip("ak47Clipout");
+		snd.ak47Clipout = B.Clip("ak47Clipout");
 		snd.awpShoot = B.Clip("awpShoot");
 		snd.awpClipin = B.Clip("awpClipin");
 		snd.awpClipout = B.Clip("awpClipout");

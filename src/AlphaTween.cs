@@ -8,14 +8,14 @@ public class AlphaTween : MonoBehaviour {
 
 	bool bForward = false;
 	bool bBack = false;
-	float fjg;
+	float alphaPerSecond;
 	
 	float startTime;
 	// Use this for initialization
 	void Start () {
 		// The rate in alpha per second is fixed in Start, so changing from, to or time afterwards
 		// has no effect; a time of 0 gives an infinite or NaN rate.
-		fjg = (to-from)/time;
+		alphaPerSecond = (to-from)/time;
 	}
 	
 	// Update is called once per frame
@@ -23,10 +23,10 @@ public class AlphaTween : MonoBehaviour {
 		// Neither direction stops at a bound; alpha keeps changing until another Play method or
 		// PlayHide resets the flags.
 		if(bForward && startTime<=Time.time){
-			panel.alpha += fjg*Time.deltaTime;
+			panel.alpha += alphaPerSecond*Time.deltaTime;
 		}
 		if(bBack){
-			panel.alpha -= fjg*Time.deltaTime;
+			panel.alpha -= alphaPerSecond*Time.deltaTime;
 		}
 	}
 	public void PlayForwardNow(){

@@ -6,7 +6,7 @@ public class GameSoundResPlayR : MonoBehaviour {
 	public AudioClip menuSound;
 	public AudioClip[] surroundings2;
 	public AudioClip[] m4shoot;
-	public AudioClip m4clipin, m4clipout, ak47Shoot, ak47Clipin, ak37Clipout;
+	public AudioClip m4clipin, m4clipout, ak47Shoot, ak47Clipin, ak47Clipout;
 	public AudioClip awpShoot, awpClipin, awpClipout, awpBoltpullback, awpBoltpullforward;
 	public AudioClip[] knifeShoot;
 	public AudioClip helpMe, thanks, go, goodOne, zExplosion, hit, nice, gDie, drinkMedkit, switchShot, buttonClick;

@@ -379,7 +379,7 @@ public class GangsterQ : RoleImp
 			QDT.qdt.showEnemyBlood (0.01f * blood);
 			GameSoundResPlayR.gameSoundResPlayR.PlayHit ();
 		} else {
-			RoleDIe ();
+			RoleDie ();
 			blood = 0;
 			if (bHitHead) {
 				QDT.qdt.ShowHeadShot ();
@@ -414,7 +414,7 @@ public class GangsterQ : RoleImp
 			QDT.qdt.showEnemyBlood (0.01f * blood);
 			GameSoundResPlayR.gameSoundResPlayR.PlayHit ();
 		} else {
-			RoleDIe ();
+			RoleDie ();
 			blood = 0;
 			if (bHitHead) {
 				QDT.qdt.ShowHeadShot ();

@@ -5,9 +5,9 @@ using UnityEngine;
 /// </summary>
 public class GangsterQAnim : MonoBehaviour 
 {
-	private string preAimName;
+	private string preAnimName;
 	bool bReload;
-	bool bTest = false;
+	bool bRetryCrossFade = false;
 	public bool bDeath = false;
 	AnimationState shoot;
 	
@@ -27,11 +27,11 @@ public class GangsterQAnim : MonoBehaviour
 			bReload = false;
 		}
 		// Retries a looping cross-fade until the animation is actually playing.
-		if (bTest) {
+		if (bRetryCrossFade) {
 			if (!GetComponent<Animation> ().isPlaying) {
-				GetComponent<Animation>().CrossFade (preAimName);
+				GetComponent<Animation>().CrossFade (preAnimName);
 			} else {
-				bTest = false;
+				bRetryCrossFade = false;
 			}
 		}
 			
@@ -39,7 +39,7 @@ public class GangsterQAnim : MonoBehaviour
 
 	public void playAnimByName(string animName)
     {
-		preAimName = animName;
+		preAnimName = animName;
 		// Death and reload clips play once; repeat requests are ignored while bReload or bDeath is
 		// set.
 		if (animName.StartsWith ("death") || animName.Contains("reload")) {
@@ -57,11 +57,11 @@ public class GangsterQAnim : MonoBehaviour
 					bDeath = true;
 				}
 			}
-			bTest = false;
+			bRetryCrossFade = false;
 		} else {
 			GetComponent<Animation>().wrapMode = WrapMode.Loop;
 			GetComponent<Animation>().CrossFade (animName);
-			bTest = true;
+			bRetryCrossFade = true;
 		}
 	}
 }

@@ -381,9 +381,9 @@ public class PlayUI : MonoBehaviour
 				// Only the yaw is kept, so the decoy is thrown level along the player's facing
 				// whatever the camera pitch.
 				et.z = et.x = 0;
-				GameObject eggg = Instantiate (GameR.propManager.getDecoy ().pref, t.position, Quaternion.Euler (et.x, et.y, et.z)) as GameObject;
+				GameObject eggObj = Instantiate (GameR.propManager.getDecoy ().pref, t.position, Quaternion.Euler (et.x, et.y, et.z)) as GameObject;
 
-				eggg.GetComponent<Rigidbody> ().AddForce (eggg.transform.forward * 2500);
+				eggObj.GetComponent<Rigidbody> ().AddForce (eggObj.transform.forward * 2500);
 				p.setCount (p.getCount () - 1,false);
 				Egg.liveTime = 10.0f;
 				updatePlayData ();

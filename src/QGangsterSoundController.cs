@@ -18,7 +18,7 @@ public class QGangsterSoundController : MonoBehaviour
     [HideInInspector]
     public AudioClip ak47ShootClip;
     AudioClip ak47ClipinClip;
-    AudioClip ak37ClipoutClip;
+    AudioClip ak47ClipoutClip;
 
 
 
@@ -59,7 +59,7 @@ public class QGangsterSoundController : MonoBehaviour
 
         ak47ShootClip = gSrp.ak47Shoot;
         ak47ClipinClip = gSrp.ak47Clipin;
-        ak37ClipoutClip = gSrp.ak37Clipout;
+        ak47ClipoutClip = gSrp.ak47Clipout;
 
         awpShoot = gSrp.awpShoot;
         awpClipin = gSrp.awpClipin;
@@ -134,7 +134,7 @@ public class QGangsterSoundController : MonoBehaviour
         {
             return;
         }
-        gAudio.clip = ak37ClipoutClip;
+        gAudio.clip = ak47ClipoutClip;
         gAudio.Play();
         // AK47 reload: clip-out now, clip-in 1.6 s later.
         Invoke("AK47ClipInSound", 1.6f);

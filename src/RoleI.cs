@@ -389,7 +389,7 @@ public class RoleI : MonoBehaviour
 		
 	}
 	
-	protected void RoleDIe()
+	protected void RoleDie()
 	{
 		// The reward depends on hits taken and is added to both the round total and the player's
 		// coins.

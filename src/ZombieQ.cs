@@ -382,7 +382,7 @@ public class ZombieQ : RoleImp
 			// Death order matters: set the Die state first so ZBSound plays the death sound and
 			// destroys non-boss zombies, then clear the nav agent and let the mode manager check
 			// remaining zombies.
-			RoleDIe();
+			RoleDie();
 			ChangeRoleState (RoleState.Die);
 			
 			blood = 0;
@@ -429,7 +429,7 @@ public class ZombieQ : RoleImp
 		}
 		else
 		{
-			RoleDIe();
+			RoleDie();
 			ChangeRoleState (RoleState.Die);
 			
 			blood = 0;

@@ -12,7 +12,7 @@ public class ZombieQAnim : MonoBehaviour {
 
 	private ZombieQ zombieQ;
 	private ZBSound zbSound;
-	private string preAimName = string.Empty;
+	private string preAnimName = string.Empty;
 	
 	private float fTime;
 
@@ -51,7 +51,7 @@ public class ZombieQAnim : MonoBehaviour {
 		} 
 		else if (animName.StartsWith ("death"))
 		{
-			if (!animName.Equals(preAimName))
+			if (!animName.Equals(preAnimName))
 			{
 				GetComponent<Animation>().CrossFade (animName);
 			}
@@ -60,7 +60,7 @@ public class ZombieQAnim : MonoBehaviour {
 		{
 			// Each time an attack clip starts or restarts, it deals one hit of damage, so the
 			// damage rate follows the length of the attack clip.
-			if (!animName.Equals(preAimName) || !GetComponent<Animation>().isPlaying)
+			if (!animName.Equals(preAnimName) || !GetComponent<Animation>().isPlaying)
 			{
 				if (zombieQ.roleState == RoleState.Fighting) {
 					zombieQ.ApplyDamagePlayer();
@@ -77,7 +77,7 @@ public class ZombieQAnim : MonoBehaviour {
 		}
 		else
 		{
-			if (!animName.Equals(preAimName) || !GetComponent<Animation>().isPlaying)
+			if (!animName.Equals(preAnimName) || !GetComponent<Animation>().isPlaying)
 			{
 				Debug.Log(gameObject.name + ", " + animName);
 				GetComponent<Animation>()[animName].wrapMode = WrapMode.Loop;
@@ -86,6 +86,6 @@ public class ZombieQAnim : MonoBehaviour {
 		}
 
 		// Remembered so a repeated request for a looping clip does not restart the crossfade.
-		preAimName = animName;
+		preAnimName = animName;
 	}
 }
