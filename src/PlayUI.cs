@@ -70,7 +70,7 @@ public class PlayUI : MonoBehaviour
 
 		// Gun id 8 is the grenade slot. With it selected, the grenade count flashes instead of the
 		// clip count.
-		if (PlayerRManager.player.curSelectedGun == 8) {
+		if (PlayerRManager.player.curSelectedGun == (int)GUNS.GRENADE) {
 			SSColor (gSS, GameR.propManager.getCurSelectedGrenades ().getCount ());
 		} else {
 			SSColor (clipSS, GameR.weaponManager.GetCurSelectWeapon ().getClips ());
@@ -173,7 +173,7 @@ public class PlayUI : MonoBehaviour
 		} else {
 			sniperShot.SetActive (false);
 		}
-		if (GameR.weaponManager.getCurSelectedGun () == 8) {
+		if (GameR.weaponManager.getCurSelectedGun () == (int)GUNS.GRENADE) {
 			gunClip.text = "" + 0;
 		} else {
 			gunClip.text = "" + weaponR.bullets + "/" + weaponR.clips;
@@ -296,7 +296,7 @@ public class PlayUI : MonoBehaviour
 			updatePlayData ();
 		} else if ("ClipCount".Equals (name)) {
 			//-------如果不是手雷的话
-			if (GameR.weaponManager.getCurSelectedGun () != 8) {
+			if (GameR.weaponManager.getCurSelectedGun () != (int)GUNS.GRENADE) {
 
 				WeaponR weaponR = GameR.weaponManager.GetCurSelectWeapon ();
 				int price = weaponR.getClipPrice ();
@@ -346,8 +346,8 @@ public class PlayUI : MonoBehaviour
 		} else if ("GenageBtn".Equals (name)) {
 
 			//-------如果不是手雷的话
-			if (GameR.weaponManager.getCurSelectedGun () != 8) {
-				GameR.weaponManager.SwitchWeapon (8);
+			if (GameR.weaponManager.getCurSelectedGun () != (int)GUNS.GRENADE) {
+				GameR.weaponManager.SwitchWeapon ((int)GUNS.GRENADE);
 				updatePlayData ();
 			} else {
 				PropR p = GameR.propManager.getCurSelectedGrenades ();

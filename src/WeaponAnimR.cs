@@ -23,7 +23,7 @@ public class WeaponAnimR : MonoBehaviour {
 	public void draw(){
 		// Index 8 is handled as a grenade, with deploy instead of draw and pullpin-then-throw
 		// instead of shoot1.
-		if(PlayerRManager.player.curSelectedGun == 8 ){
+		if(PlayerRManager.player.curSelectedGun == (int)GUNS.GRENADE ){
 			DeployBomb();
 			return;
 		}
@@ -35,7 +35,7 @@ public class WeaponAnimR : MonoBehaviour {
 		GetComponent<Animation>().Play("draw");
 	}
 	public void shoot1(){
-		if(PlayerRManager.player.curSelectedGun == 8 ){
+		if(PlayerRManager.player.curSelectedGun == (int)GUNS.GRENADE ){
 			PullinBomb();
 			return;
 		}
